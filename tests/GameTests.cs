@@ -38,7 +38,11 @@ public class GameTests {
 	[Fact]
 	public void ARightTapJumpsOntoTheNextPlankWhichBendsThenFadesOnceLeft() {
 		Run.Playing();
-		Run.Score(1);
+		Player.Wait(3.1f);
+		Run.TapRight();
+
+		Assert.True(Run.Object("Player").position.y < 0, "the jump starts where the player stood");
+
 		Player.Wait(0.4f);
 
 		Assert.Equal("1", Run.Text("Score"));

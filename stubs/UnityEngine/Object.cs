@@ -1,21 +1,14 @@
 // Stand-in for the Unity engine, not Unity itself: objects, their components and transforms, and scripts.
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
 		public string name;
 
-		// Clones a GameObject with its children and components; references inside the clone point at the clone.
+		// Clones a GameObject with its children and components, their field values copied.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			var clones = new Dictionary<Object, Object>();
-			var clone = ((GameObject)original).Clone(clones);
+			var clone = ((GameObject)original).Clone();
 			clone.name = original.name + "(Clone)";
-			foreach (var copy in clones.Values)
-				for (var type = copy.GetType(); type != typeof(Object); type = type.BaseType)
-					foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (field.GetValue(copy) is Object value && clones.TryGetValue(value, out var target))
-							field.SetValue(copy, target);
 			clone.transform.localPosition = position;
 			clone.transform.localRotation = rotation;
 			Application.roots.Add(clone.transform);
@@ -63,19 +56,17 @@ namespace UnityEngine {
 			return null;
 		}
 
-		internal GameObject Clone(Dictionary<Object, Object> clones) {
+		internal GameObject Clone() {
 			var clone = new GameObject(name, false);
 			clone.components.Clear();
-			clones[this] = clone;
 			foreach (var component in components) {
 				var copy = component.Copy();
 				copy.gameObject = clone;
 				clone.components.Add(copy);
-				clones[component] = copy;
 			}
 			clone.transform.children = new List<Transform>();
 			foreach (var child in transform.children) {
-				var childClone = child.gameObject.Clone(clones).transform;
+				var childClone = child.gameObject.Clone().transform;
 				childClone.parentTransform = clone.transform;
 				clone.transform.children.Add(childClone);
 			}
