@@ -13,12 +13,12 @@ namespace Example {
 			Make("Particle System").AddComponent<ParticleSystem>();
 			Audio("Music");
 			Audio("Click");
-			Gui("HeadphonesRecommended", 0.5f, 0.4f, 0.6f, 0.05f);
+			Gui("HeadphonesRecommended", 0.5f, 0.81f, 0.6f, 0.05f);
 
 			var controller = Make("MainMenuController").AddComponent<MainMenuControllerScript>();
 			controller.colorVisible = Visible;
 			controller.colorInvisible = Invisible;
-			controller.title = Gui("Title", 0.5f, 0.5f, 0.8f, 0.2f, texture: new Texture { name = "Title", width = 512, height = 128 });
+			controller.title = Gui("Title", 0.5f, 0.91f, 0.8f, 0.2f, texture: new Texture { name = "Title", width = 512, height = 128 });
 			controller.title.gameObject.AddComponent<GUITextureAspectRatio>();
 			controller.MenuScreenTransform = menu;
 			controller.HighscoresScreenTransform = highscores;

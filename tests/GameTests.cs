@@ -101,10 +101,7 @@ public class GameTests {
 	[Fact]
 	public void GameOverCountsTheScoreUpAndItTakesItsPlaceAmongTheBestScores() {
 		Run.Playing(("bestScore_1", 3), ("bestScore_2", 1), ("bestScore_3", 0));
-		Run.Score(2);
-		Player.Wait(3.1f);
-		Run.TapWrong();
-		Run.UntilGameOver();
+		Run.GameOver(2);
 		Player.Wait(2.5f);
 
 		Assert.Equal("1", Run.Text("FinalScore"));
@@ -133,10 +130,7 @@ public class GameTests {
 	[InlineData(3, 2, 1, 3, 2, 1)]
 	public void AScoreShiftsTheBestScoresBelowItOrIsLeftOut(int best1, int best2, int best3, int new1, int new2, int new3) {
 		Run.Playing(("bestScore_1", best1), ("bestScore_2", best2), ("bestScore_3", best3));
-		Run.Score(1);
-		Player.Wait(3.1f);
-		Run.TapWrong();
-		Run.UntilGameOver();
+		Run.GameOver(1);
 		Player.Wait(Player.Step);
 
 		Assert.Equal(new[] { new1, new2, new3 }, new[] { "bestScore_1", "bestScore_2", "bestScore_3" }.Select(PlayerPrefs.GetInt));
@@ -174,10 +168,8 @@ public class GameTests {
 	[Fact]
 	public void AgainReloadsTheGameAndMenuGoesBackToTheMenu() {
 		Run.Playing();
-		Run.Score(1);
-		Player.Wait(3.1f);
-		Run.TapWrong();
-		Player.Wait(4);
+		Run.GameOver(1);
+		Player.Wait(2.5f);
 		Player.Tap(240, 400);
 		Player.Wait(2 * Player.Step);
 

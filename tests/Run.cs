@@ -44,6 +44,14 @@ static class Run {
 		}
 	}
 
+	// Scores, then taps wrong and waits for the game over.
+	public static void GameOver(int jumps) {
+		Score(jumps);
+		Player.Wait(3.1f);
+		TapWrong();
+		UntilGameOver();
+	}
+
 	public static void UntilGameOver() {
 		while (!GameControllerScript.isGameOver)
 			Player.Wait(Player.Step);
