@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -10,6 +12,14 @@ public class MenuTests {
 
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(new[] { 7, 0, 0, 1, 0, 1 }, new[] { "bestScore_1", "bestScore_2", "bestScore_3", "soundFXenabled", "MusicEnabled", "ParticlesEnabled" }.Select(PlayerPrefs.GetInt));
+	}
+
+	// Unity attaches a script to an object only from the file of the script's name.
+	[Fact]
+	public void EachScriptSitsInAFileOfItsName() {
+		var files = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../src/Assets"), "*.cs", SearchOption.AllDirectories).Select(Path.GetFileNameWithoutExtension);
+
+		Assert.Empty(typeof(StartingScript).Assembly.GetTypes().Where(type => type.IsSubclassOf(typeof(MonoBehaviour))).Select(type => type.Name).Except(files));
 	}
 
 	[Fact]
