@@ -11,7 +11,7 @@ public class ButtonsScript : MenuTouchLogic {
 	public override void Start (){
 		touchToWatch = 64;
 		
-		Click = (AudioSource) GameObject.Find("Click").audio;
+		Click = GameObject.Find("Click").audio;
 	}
 	
 	public override void OnTouchBegan () {

@@ -49,8 +49,8 @@ public class TouchController : TouchLogic {
 		playerTransform = GameObject.Find("Player").transform;
 		playerRenderer = GameObject.Find("Player").renderer;
 		
-		Falling = (AudioSource) GameObject.Find("Falling").audio;
-		Jumping = (AudioSource) GameObject.Find("Jumping").audio;
+		Falling = GameObject.Find("Falling").audio;
+		Jumping = GameObject.Find("Jumping").audio;
 		
 		playerPosition = playerTransform.position;
 	}
