@@ -194,13 +194,13 @@ public class GameControllerScript : MonoBehaviour {
 		else if (LogInt == 4)
 			block = B4;
 		
-		GameObject X = Instantiate(block, spawnPosition,transform.rotation) as GameObject;
+		GameObject newBlock = Instantiate(block, spawnPosition,transform.rotation) as GameObject;
 		
-		Blocks[0] = X;
-		X.transform.localScale = spawnScale;
+		Blocks[0] = newBlock;
+		newBlock.transform.localScale = spawnScale;
 		blockToWatch = Blocks[0];
 
-		X.gameObject.name = "Block_"+(blockNumber++).ToString();
+		newBlock.gameObject.name = "Block_"+(blockNumber++).ToString();
 
 	}
 
