@@ -19,7 +19,6 @@ public class BlockScript : GameControllerScript {
 	private float additionalSpeed;
 	public Color colorVisible;
 	public Color colorInvisible;
-	private Color currentColor;
 	private float gameOverSpeed;
 
 	public override void Start () {
@@ -97,8 +96,7 @@ public class BlockScript : GameControllerScript {
 	private void Deflexure(){
 		if (hasChild){
 			deflexureTimer += Time.deltaTime;
-			currentColor = Color.Lerp(colorVisible,colorInvisible,deflexureTimer);
-			renderer.material.color = currentColor;
+			renderer.material.color = Color.Lerp(colorVisible,colorInvisible,deflexureTimer);
 		}
 
 		if (flexureTimer != 0)

@@ -40,7 +40,6 @@ public class GameControllerScript : MonoBehaviour {
 	private float randomGenerator;
 	private int LogInt;
 
-	private string scoreTextNumber ;
 	public static int score ;
 	public GUIText scoreText;
 
@@ -222,8 +221,7 @@ public class GameControllerScript : MonoBehaviour {
 	}
 
 	private void TextModule(){
-		scoreTextNumber =  score.ToString();
-		scoreText.text = scoreTextNumber;
+		scoreText.text = score.ToString();
 	}
 
 	private void SettingsModule(){
